@@ -99,8 +99,8 @@ namespace ImportToolkit
                 stepControl.LoadFromProfile = true;
             }
 
-            // Go to first object selection step
-            MainForm.CurrentStepIndex = 2;
+            // Go to the object type step
+            MainForm.CurrentStepIndex = 1;
             // The flags and index must be set before this call, which loads the step they select.
             MainForm.LoadCurrentStep(true);
         }

@@ -447,7 +447,7 @@ namespace ImportToolkit
             }
             else
             {
-                drpDetailedType.Items.Add(new ListItem("(no UI cultures savailable)", ""));
+                drpDetailedType.Items.Add(new ListItem("(no UI cultures available)", ""));
                 drpDetailedType.SelectedIndex = 0;
             }
         }

@@ -1,0 +1,11 @@
+namespace ImportToolkit
+{
+    /// <summary>
+    /// Type of the data source.
+    /// </summary>
+    public enum SourceTypeEnum
+    {
+        XML,
+        Sql
+    }
+}
