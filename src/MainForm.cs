@@ -47,6 +47,7 @@ namespace ImportToolkit
             {
                 new StepProject(),
                 new StepObjectType(),
+                new StepSource(),
                 new StepSourceData(),
                 new StepFinished()
             };

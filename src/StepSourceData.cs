@@ -210,7 +210,7 @@ namespace ImportToolkit
 
                     // The priority is table, then view, then query, which matches how SaveSettings
                     // writes only one of the three. With nothing saved, the choice falls back to
-                    // Table.
+                    // Table where the database has tables.
                     if (!String.IsNullOrEmpty(this.Import.TableName))
                     {
                         this.radTable.Checked = true;
@@ -230,7 +230,7 @@ namespace ImportToolkit
                         this.radQuery.Checked = true;
                         this.txtQuery.Text = this.Import.Query;
                     }
-                    else
+                    else if (this.radTable.Enabled)
                     {
                         this.radTable.Checked = true;
                     }
