@@ -1,9 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+
+using CMS.SettingsProvider;
+using CMS.SiteProvider;
 
 using MySqlConnector;
 
@@ -152,6 +156,42 @@ namespace ImportToolkit
 
 
         /// <summary>
+        /// Stores each row of the source selection as an item of the target; source columns meet
+        /// target fields by name. TotalImported counts the stored items, and an error stops the
+        /// import.
+        /// </summary>
+        public void ImportData()
+        {
+            DataTable rows = GetSourceData();
+            SiteInfo site = SiteInfoProvider.GetSiteInfo(TargetSiteName);
+            int siteId = (site == null) ? 0 : site.SiteID;
+            string className = (TargetObjectType == TargetTypeEnum.ResourceStrings) ? "cms.resourcestring" : TargetClassName;
+
+            foreach (DataRow row in rows.Rows)
+            {
+                var values = new Dictionary<string, object>();
+                foreach (DataColumn column in rows.Columns)
+                {
+                    values[column.ColumnName] = row[column];
+                }
+
+                if (TargetObjectType == TargetTypeEnum.ResourceStrings)
+                {
+                    // The detailed type of resource strings is the UI culture
+                    values["StringCultureCode"] = TargetClassName;
+                }
+                else if ((TargetObjectType == TargetTypeEnum.Documents) && ImportAsProducts)
+                {
+                    values["SKUID"] = DataClassInfoProvider.InsertItem("ecommerce.sku", siteId, values);
+                }
+
+                DataClassInfoProvider.InsertItem(className, siteId, values);
+                TotalImported++;
+            }
+        }
+
+
+        /// <summary>
         /// Forgets the result of the last import; the settings stay.
         /// </summary>
         public void CleanUp()
@@ -165,6 +205,45 @@ namespace ImportToolkit
             var ds = new DataSet();
             ds.ReadXml(SourceFileName);
             return ds;
+        }
+
+
+        /// <summary>
+        /// The rows selected in Step 4: the file's table, or the database's table or view with the
+        /// where condition and order, or the query.
+        /// </summary>
+        private DataTable GetSourceData()
+        {
+            if (SourceType == SourceTypeEnum.XML)
+            {
+                DataTable table = ReadXML().Tables[TableName];
+                if (table == null)
+                {
+                    throw new Exception("The table '" + TableName + "' is not in the source file.");
+                }
+                return table;
+            }
+
+            string query = Query;
+            if (String.IsNullOrEmpty(query))
+            {
+                query = "SELECT * FROM `" + (String.IsNullOrEmpty(TableName) ? ViewName : TableName) + "`";
+                if (!String.IsNullOrEmpty(Where))
+                {
+                    query += " WHERE " + Where;
+                }
+                if (!String.IsNullOrEmpty(OrderBy))
+                {
+                    query += " ORDER BY " + OrderBy;
+                }
+            }
+
+            using (var adapter = new MySqlDataAdapter(query, SourceConnectionString))
+            {
+                var rows = new DataTable();
+                adapter.Fill(rows);
+                return rows;
+            }
         }
 
 

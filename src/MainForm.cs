@@ -49,6 +49,7 @@ namespace ImportToolkit
                 new StepObjectType(),
                 new StepSource(),
                 new StepSourceData(),
+                new StepImport(),
                 new StepFinished()
             };
 

@@ -14,6 +14,20 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
+        /// The first value that the query gives on the stand-in's database.
+        /// </summary>
+        public static object Cms(string query)
+        {
+            using (var conn = new MySqlConnection("Server=localhost;Database=cms;User ID=cms;Password=cms"))
+            using (var cmd = new MySqlCommand(query, conn))
+            {
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+
+        /// <summary>
         /// Writes the XML to a new file and returns its path.
         /// </summary>
         public static string Xml(string xml)

@@ -53,7 +53,7 @@ namespace ImportToolkit.Tests
 
 
         /// <summary>
-        /// Clicks the button (Next when none is named) and returns the text of the message box
+        /// Clicks the button or link (Next when none is named) and returns the text of the message box
         /// that the click showed, or null.
         /// </summary>
         public string Click(string button = "btnNext")
@@ -70,7 +70,16 @@ namespace ImportToolkit.Tests
                     }
                 };
                 timer.Start();
-                Get<Button>(button).PerformClick();
+                var link = Get<Control>(button) as LinkLabel;
+                if (link == null)
+                {
+                    Get<Button>(button).PerformClick();
+                }
+                else
+                {
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                }
             }
             return message;
         }

@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
+using CMS.GlobalHelper;
+
 using MySqlConnector;
 
 namespace CMS.SettingsProvider
@@ -101,5 +103,45 @@ namespace CMS.SettingsProvider
         {
             return ConnectionHelper.Select("CMS_Class", null, "ClassIsCustomTable = 1 AND ClassID IN (SELECT ClassID FROM CMS_ClassSite WHERE SiteID = @siteId)", "ClassDisplayName", 0, "@siteId", siteId);
         }
+
+        /// <summary>
+        /// Stores one item in the table of the class: each value whose name is a column there (the
+        /// identity column is given by the database), and the site ID where the table has a SiteID
+        /// column. Returns the new item's ID.
+        /// </summary>
+        public static int InsertItem(string className, int siteId, IDictionary<string, object> values)
+        {
+            DataSet ds = ConnectionHelper.Select("CMS_Class", "ClassTableName", "ClassName = @className", null, 0, "@className", className);
+            if (DataHelper.DataSourceIsEmpty(ds))
+            {
+                throw new InvalidOperationException("Class '" + className + "' not found.");
+            }
+            string table = (string)ds.Tables[0].Rows[0][0];
+
+            var itemValues = new Dictionary<string, object>(values, StringComparer.OrdinalIgnoreCase);
+            itemValues["SiteID"] = siteId;
+
+            using (MySqlConnection conn = ConnectionHelper.Open())
+            using (var cmd = new MySqlCommand("", conn))
+            {
+                var columns = new List<string>();
+                DataSet tableColumns = ConnectionHelper.ExecuteQuery("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @table AND EXTRA NOT LIKE '%auto_increment%'", "@table", table);
+                foreach (DataRow dr in tableColumns.Tables[0].Rows)
+                {
+                    string column = (string)dr[0];
+                    if (itemValues.ContainsKey(column))
+                    {
+                        cmd.Parameters.AddWithValue("@p" + columns.Count, itemValues[column]);
+                        columns.Add(column);
+                    }
+                }
+
+                cmd.CommandText = "INSERT INTO `" + table + "` (" + string.Join(", ", columns.Select(c => "`" + c + "`"))
+                    + ") VALUES (" + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
+                cmd.ExecuteNonQuery();
+                return (int)cmd.LastInsertedId;
+            }
+        }
     }
 }
+
