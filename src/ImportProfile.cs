@@ -84,7 +84,6 @@ namespace ImportToolkit
         /// </summary>
         public bool LoadTargetSettings()
         {
-            ErrorMessage = null;
             string webConfig = Path.Combine(TargetFolder, "web.config");
             if (!File.Exists(webConfig))
             {
