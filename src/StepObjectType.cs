@@ -418,22 +418,22 @@ namespace ImportToolkit
                 // Add all available UI cultures
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    string className = ValidationHelper.GetString(dr["UICultureCode"], "");
-                    string classDisplayName = ValidationHelper.GetString(dr["UICultureName"], "");
+                    string cultureCode = ValidationHelper.GetString(dr["UICultureCode"], "");
+                    string cultureName = ValidationHelper.GetString(dr["UICultureName"], "");
 
-                    ListItem li = new ListItem(classDisplayName, className);
+                    ListItem li = new ListItem(cultureName, cultureCode);
 
                     drpDetailedType.Items.Add(li);
 
                     // Without an earlier choice "en-us" is preselected, compared ignoring case.
                     if (savedSelection == null)
                     {
-                        if (className.Equals("en-us", StringComparison.InvariantCultureIgnoreCase))
+                        if (cultureCode.Equals("en-us", StringComparison.InvariantCultureIgnoreCase))
                         {
                             drpDetailedType.SelectedItem = li;
                         }
                     }
-                    else if (className == savedSelection)
+                    else if (cultureCode == savedSelection)
                     {
                         drpDetailedType.SelectedItem = li;
                     }
@@ -485,16 +485,16 @@ namespace ImportToolkit
             // Add all available classes
             foreach (KeyValuePair<string, string> item in list)
             {
-                // Naming is swapped here: the item text is the localized name (Key) and its value
-                // is the object type (Value).
-                string classDisplayName = item.Value;
-                string className = item.Key;
+                // The item text is the localized name (Key) and its value is the object type
+                // (Value).
+                string className = item.Value;
+                string classDisplayName = item.Key;
 
-                ListItem li = new ListItem(className, classDisplayName);
+                ListItem li = new ListItem(classDisplayName, className);
 
                 drpDetailedType.Items.Add(li);
 
-                if (classDisplayName == savedSelection)
+                if (className == savedSelection)
                 {
                     drpDetailedType.SelectedItem = li;
                 }
