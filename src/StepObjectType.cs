@@ -283,27 +283,27 @@ namespace ImportToolkit
 
             // The site ID comes from SiteInfo, so only an integer is put into this condition; the
             // selection is limited to document types assigned to that site.
-            string className = "ClassIsDocumentType = 1 AND ClassID IN (SELECT ClassID FROM CMS_ClassSite WHERE SiteID = " + si.SiteID + ")";
+            string where = "ClassIsDocumentType = 1 AND ClassID IN (SELECT ClassID FROM CMS_ClassSite WHERE SiteID = " + si.SiteID + ")";
             if (chkShowAll.Checked)
             {
                 // When importing as products, only product document types are offered.
-                className = "ClassIsProduct = 1 AND " + className;
+                where = "ClassIsProduct = 1 AND " + where;
             }
-            DataSet ds = DataClassInfoProvider.GetClasses("ClassName, ClassDisplayName", className, "ClassDisplayName", 0);
+            DataSet ds = DataClassInfoProvider.GetClasses("ClassName, ClassDisplayName", where, "ClassDisplayName", 0);
 
             if (!DataHelper.DataSourceIsEmpty(ds))
             {
                 // Add all available classes
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    string className2 = ValidationHelper.GetString(dr["ClassName"], "");
+                    string className = ValidationHelper.GetString(dr["ClassName"], "");
                     string classDisplayName = ValidationHelper.GetString(dr["ClassDisplayName"], "");
 
-                    ListItem li = new ListItem(classDisplayName, className2);
+                    ListItem li = new ListItem(classDisplayName, className);
 
                     drpDetailedType.Items.Add(li);
 
-                    if (className2 == savedSelection)
+                    if (className == savedSelection)
                     {
                         drpDetailedType.SelectedItem = li;
                     }
